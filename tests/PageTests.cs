@@ -60,8 +60,12 @@ public class PageTests : IClassFixture<SiteFixture>
     //Clicks the button and waits for the page that it posts back to, which has a radio in that state.
     void ClickAndWaitForRadios(string strButton, string strRadioState)
     {
-        site.Driver.FindElement(By.CssSelector("input[value='" + strButton + "']")).Click();
-        new WebDriverWait(site.Driver, TimeSpan.FromSeconds(30)).Until(driver => driver.FindElements(By.CssSelector("input[type='radio']:" + strRadioState)).Count > 0);
+        IWebElement btnClicked = site.Driver.FindElement(By.CssSelector("input[value='" + strButton + "']"));
+        btnClicked.Click();
+        WebDriverWait wait = new WebDriverWait(site.Driver, TimeSpan.FromSeconds(30));
+        wait.IgnoreExceptionTypes(typeof(StaleElementReferenceException));
+        wait.Until(driver => driver.FindElement(By.CssSelector("input[value='" + strButton + "']")) != btnClicked);
+        wait.Until(driver => driver.FindElements(By.CssSelector("input[type='radio']:" + strRadioState)).Count > 0);
     }
 
     [Fact]
@@ -119,5 +123,11 @@ public class PageTests : IClassFixture<SiteFixture>
 
         AssertSelected(2, "9", "2500", "05-02-2027");
         Assert.All(Enumerable.Range(1, 3), iRow => Assert.True(Radio(iRow).Enabled));
+
+        //A later row checked before Modify is unchecked again.
+        Radio(3).Click();
+        ClickAndWaitForRadios("Modify", "enabled");
+
+        AssertSelected(2, "9", "2500", "05-02-2027");
     }
 }

@@ -224,14 +224,11 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
                 {
                     dtpStartDate.Text = strStartingDate;
                 }
-                // Rows after the match are not visited, so they keep whatever checked and enabled
-                // state they already had.
-                break; //Break when selected row is found.
             }
             else
             {
-                // Rows before the match are unchecked and locked, so the matched row is the only
-                // one left active among them.
+                // Every other row is unchecked and locked, so the matched row is the only one left
+                // active.
                 RbSelectfreq.Checked = false;
                 txtNofInstllments.Enabled = false;
                 txtAmtPerInstallment.Enabled = false;
