@@ -60,11 +60,12 @@ public class PageTests : IClassFixture<SiteFixture>
     //Clicks the button and waits for the page that it posts back to, which has a radio in that state.
     void ClickAndWaitForRadios(string strButton, string strRadioState)
     {
-        IWebElement btnClicked = site.Driver.FindElement(By.CssSelector("input[value='" + strButton + "']"));
+        By byButton = By.CssSelector("input[value='" + strButton + "']");
+        IWebElement btnClicked = site.Driver.FindElement(byButton);
         btnClicked.Click();
         WebDriverWait wait = new WebDriverWait(site.Driver, TimeSpan.FromSeconds(30));
         wait.IgnoreExceptionTypes(typeof(StaleElementReferenceException));
-        wait.Until(driver => driver.FindElement(By.CssSelector("input[value='" + strButton + "']")) != btnClicked);
+        wait.Until(driver => !driver.FindElement(byButton).Equals(btnClicked));
         wait.Until(driver => driver.FindElements(By.CssSelector("input[type='radio']:" + strRadioState)).Count > 0);
     }
 
