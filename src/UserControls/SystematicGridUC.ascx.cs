@@ -14,7 +14,7 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
     #region Member Variables
 
     /// <summary>
-    /// This tracks whether a data row has been selected yet during the current bind.
+    /// This tracks whether a data row has been selected yet during the current request.
     /// </summary>
     bool bFirstRow = true;
     string strAmount = string.Empty;
@@ -138,7 +138,7 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
 
                 //Input : From DB any of the value can be default Freq.[Value 1 for Default Freq]
                 //Else Method:1st row will be selected
-                if (strTransactionMode == (2).ToString() || strTransactionMode == (6).ToString()) //SIP or SWPInput : From DB any of the value can be default Freq.[Value 1 for Default Freq]
+                if (strTransactionMode == (2).ToString() || strTransactionMode == (6).ToString()) //SIP or SWP
                 {
                     // This is an exact, case-sensitive match with no trimming. If no row matches,
                     // no radio is checked and the inputs keep their markup state.
@@ -182,7 +182,7 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
                 // The first data row (RowIndex 0) passes '2' to funcSetDefaultFreq, so the offset
                 // of 2 must match the row numbering the client script uses. The index is sent as a
                 // quoted string.
-                RbSelectfreq.Attributes.Add("onclick", "JavaScript:funcSetDefaultFreq" + "(" + "'" + Convert.ToInt32(e.Row.RowIndex + 2) + "'" + ");");
+                RbSelectfreq.Attributes.Add("onclick", "JavaScript:funcSetDefaultFreq" + "(" + "'" + (e.Row.RowIndex + 2) + "'" + ");");
             }
         }
         catch (Exception exp)
