@@ -35,7 +35,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
         TextBox txtNofInstllments = null;
         TextBox txtAmtPerInstallment = null;
         DateTimePickerUC dtpStartDate = null;
-        Label lblFrequency = null;
         RadioButton RbSelectfreq = null;
         ScriptManager scrpMang;
 
@@ -49,7 +48,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
                 gvrDetails = gvSysDetails.Rows[count];
 
                 RbSelectfreq = (RadioButton)gvrDetails.FindControl("rdoDefaultFreq");
-                lblFrequency = (Label)gvrDetails.FindControl("lblFreq");
                 txtNofInstllments = (TextBox)gvrDetails.FindControl("txtNoOfInst");
                 txtAmtPerInstallment = (TextBox)gvrDetails.FindControl("txtInstAmount");
                 dtpStartDate = (DateTimePickerUC)gvrDetails.FindControl("DateTimeUC");
@@ -197,7 +195,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
         TextBox txtAmtPerInstallment = null;
         DateTimePickerUC dtpStartDate = null;
         RadioButton RbSelectfreq = null;
-        Label lblFrequency = null;
         HtmlInputHidden hidFreq = null;
 
         for (int count = 0; count < gvSysDetails.Rows.Count; count++)
@@ -205,7 +202,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
             gvrDetails = gvSysDetails.Rows[count];
 
             RbSelectfreq = (RadioButton)gvrDetails.FindControl("rdoDefaultFreq");
-            lblFrequency = (Label)gvrDetails.FindControl("lblFreq");
             hidFreq = (HtmlInputHidden)gvrDetails.FindControl("hidFreq");
             txtNofInstllments = (TextBox)gvrDetails.FindControl("txtNoOfInst");
             txtAmtPerInstallment = (TextBox)gvrDetails.FindControl("txtInstAmount");
@@ -245,7 +241,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
         TextBox txtAmtPerInstallment = null;
         DateTimePickerUC dtpStartDate = null;
         RadioButton RbSelectfreq = null;
-        Label lblFrequency = null;
         HtmlInputHidden hidFreq = null;
 
         for (int count = 0; count < gvSysDetails.Rows.Count; count++)
@@ -257,7 +252,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
             // previous values.
             if (RbSelectfreq.Checked)
             {
-                lblFrequency = (Label)gvrDetails.FindControl("lblFreq");
                 hidFreq = (HtmlInputHidden)gvrDetails.FindControl("hidFreq");
                 txtNofInstllments = (TextBox)gvrDetails.FindControl("txtNoOfInst");
                 txtAmtPerInstallment = (TextBox)gvrDetails.FindControl("txtInstAmount");
@@ -283,7 +277,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
         TextBox txtAmtPerInstallment = null;
         DateTimePickerUC dtpStartDate = null;
         RadioButton RbSelectfreq = null;
-        Label lblFrequency = null;
 
         if (gvSysDetails.Rows.Count > 0)
         {
@@ -292,7 +285,6 @@ public partial class UserControls_SystematicGridUC : FT.BaseUC
                 gvrDetails = gvSysDetails.Rows[count];
 
                 RbSelectfreq = (RadioButton)gvrDetails.FindControl("rdoDefaultFreq");
-                lblFrequency = (Label)gvrDetails.FindControl("lblFreq");
                 txtNofInstllments = (TextBox)gvrDetails.FindControl("txtNoOfInst");
                 txtAmtPerInstallment = (TextBox)gvrDetails.FindControl("txtInstAmount");
                 dtpStartDate = (DateTimePickerUC)gvrDetails.FindControl("DateTimeUC");
