@@ -6,7 +6,7 @@ using OpenQA.Selenium.Support.UI;
 using Xunit;
 
 /// <summary>
-/// The control's jobs, through the example page in Chromium.
+/// The control's public calls, through the example page in Chromium.
 /// </summary>
 public class PageTests : IClassFixture<SiteFixture>
 {
